@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class IllustMove4 : MonoBehaviour {
+
+    private bool flg;
+    public GameObject GO;
+    public GameObject SoundEffect;
+
+    // Use this for initialization
+    void Start () {
+        flg = false;
+        // GO is found by name at Start, replacing any Inspector value, and later receives Rolling.
+        GO = GameObject.Find("Illustration4");
+        SoundEffect = GameObject.Find("SoundEffect");
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (!flg)
+        {
+            if (other.gameObject.tag == "Ball")
+            {
+                // flg is set before the messages so the animation and sound fire only on the first
+                // Ball contact.
+                flg = true;
+                GO.SendMessage("Rolling");
+                SoundEffect.SendMessage("Play");
+            }
+        }
+    }
+}
