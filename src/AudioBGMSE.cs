@@ -6,7 +6,7 @@ public class AudioBGMSE : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        BGM = (AudioSource)GetComponent<AudioSource>();
+        BGM = GetComponent<AudioSource>();
         BGM.Play();
 	}
 	

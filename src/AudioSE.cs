@@ -6,7 +6,7 @@ public class AudioSE : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
-        SE = (AudioSource)GetComponent<AudioSource>();
+        SE = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame

@@ -22,7 +22,7 @@ namespace ProBuilder2.Examples
 			// groups the hues are 0, 60, 120, 180, 240 and 300 degrees.
 			Color[] colors = new Color[dColors];
 			for(int i = 0; i < dColors; i++)
-				colors[i] = HSVtoRGB( (float)i/(float)dColors * 360f, 1f, 1f );
+				colors[i] = HSVtoRGB( (float)i/dColors * 360f, 1f, 1f );
 
 			// Get a unity copy of the color array
 			Color[] unityColors = pb.colors;
