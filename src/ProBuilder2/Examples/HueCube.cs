@@ -36,8 +36,8 @@ namespace ProBuilder2.Examples
 			// case the i'th color in the colors array.
 			for(int i = 0; i < pb.sharedIndices.Length; i++)
 			{
-				foreach(int face in pb.sharedIndices[i].array)
-					unityColors[face] = colors[i];
+				foreach(int index in pb.sharedIndices[i].array)
+					unityColors[index] = colors[i];
 			}
 
 			// Apply the colors
